@@ -10,5 +10,14 @@ namespace SwPlcVersion
         public static readonly string Version;
         public static readonly string Copyright;
         public static readonly string Description;
+
+        static AppStrings()
+        {
+            System.Reflection.Assembly assembly = typeof(AppStrings).Assembly;
+            Title = System.Reflection.CustomAttributeExtensions.GetCustomAttribute<System.Reflection.AssemblyTitleAttribute>(assembly).Title;
+            Version = assembly.GetName().Version.ToString();
+            Copyright = System.Reflection.CustomAttributeExtensions.GetCustomAttribute<System.Reflection.AssemblyCopyrightAttribute>(assembly).Copyright;
+            Description = System.Reflection.CustomAttributeExtensions.GetCustomAttribute<System.Reflection.AssemblyDescriptionAttribute>(assembly).Description;
+        }
     }
 }
