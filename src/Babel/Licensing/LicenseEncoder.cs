@@ -44,11 +44,12 @@ namespace Babel.Licensing
             int bits = 0;
             foreach (char symbol in text)
             {
-                if (!this.IsValidSymbol(symbol))
+                int value = System.Array.IndexOf(table, (uint)symbol);
+                if (value < 0)
                 {
                     throw new System.FormatException("'" + symbol + "' is not a license key symbol.");
                 }
-                buffer = (buffer << 5) | System.Array.IndexOf(table, (uint)symbol);
+                buffer = (buffer << 5) | value;
                 bits += 5;
                 if (bits >= 8)
                 {
