@@ -9,7 +9,7 @@ namespace Babel.Licensing
         static LicenseEncoder()
         {
             table = new uint[32];
-            for (int value = 0; value < 32; value++)
+            for (int value = 0; value < table.Length; value++)
             {
                 table[value] = value < 26 ? (uint)('A' + value) : (uint)('2' + value - 26);
             }
