@@ -28,7 +28,7 @@ namespace SwPlcVersion.Tests
         {
             TestContext context = Context("KEY", true, System.DateTime.Now.AddDays(1), true);
             Babel.Licensing.ILicense found = new Babel.Licensing.DefaultLicenseResolver().GetLicense(context, typeof(Licensed), null);
-            Xunit.Assert.Same(((TestStore)context.Provider).Licenses[1], found);
+            Xunit.Assert.Same(context.Provider.Licenses[1], found);
         }
 
         private static TestContext Context(string key, bool valid, System.Nullable<System.DateTime> expiry, bool withProvider)
@@ -62,7 +62,7 @@ namespace SwPlcVersion.Tests
     internal sealed class TestContext : System.ComponentModel.LicenseContext, Babel.Licensing.ILicenseContext
     {
         public string Key { get; set; }
-        public object Provider { get; set; }
+        public TestStore Provider { get; set; }
         public string ProductName { get; set; }
         public Babel.Licensing.ILicenseContext Parent { get; set; }
         public Babel.Licensing.bl Settings { get; set; }
